@@ -4,7 +4,7 @@ namespace MB
     /// Holds a single method that keeps no state of its own. It reads and writes only the shared
     /// arrays on MB.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Finds one six-membered ring whose walk from atom i alternates bond orders 2,1,2,1,2,1 in

@@ -1,6 +1,6 @@
 namespace MB
 {
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Finds the first ring-counted carbon that has four neighbours, two of them unused

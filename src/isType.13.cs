@@ -5,7 +5,7 @@ namespace MB
     /// MMG[x][y] the bond order between x and y; MMF/MMFN receive the assigned subgroup and its
     /// running count, and RCC[x] != 0 marks an atom still waiting to be assigned.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Assigns a group to the first unassigned nitrogen that matches and then returns, so one

@@ -1,6 +1,6 @@
 namespace MB
 {
-    public class isType
+    public partial class isType
     {
         //1.OS
 

@@ -4,7 +4,7 @@ namespace MB
     /// Pattern tests that read and write the shared MB tables directly. MMG, RCC, MMF, MMFN, TFNUM
     /// and TFC are all changed in place.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Looks for a six-atom ring a-b-f-i-j-k closed by an a–k bond, and a second ring that

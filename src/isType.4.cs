@@ -6,7 +6,7 @@ namespace MB
     /// Pattern tests over the shared MB tables. The method here both reads and rewrites those
     /// tables, so a call changes what later calls see.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Looks for two six-atom rings sharing the bond between frag1rna1 and frag1rna8: ring one

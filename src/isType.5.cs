@@ -1,5 +1,5 @@
 namespace MB
-{   public class isType
+{   public partial class isType
     {
         /// <summary>
         /// Looks for a six-atom ring i-k=n-m=l-j closed by the bond i-j. Atoms i and j must already

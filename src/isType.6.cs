@@ -6,7 +6,7 @@ namespace MB
     /// MMF[i][i] receives the type and MMFN[i] its serial within that type. TFNUM and TFC count per
     /// type, and Ring2P or Ring34 is bumped on each assignment.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Makes one pass over the atoms and always returns 0; results stay in the MB arrays. Every

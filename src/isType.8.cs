@@ -7,7 +7,7 @@ namespace MB
     /// blocks below sets precedence: an earlier pattern claims the atoms before a later one can
     /// match them.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Returns 1 after most matches and 0 when nothing matched. A match records the fragment

@@ -6,7 +6,7 @@ namespace MB
     /// C, 7 N, 8 O, 16 S) and off-diagonal cells hold bond orders. A nonzero RCC marks an atom that
     /// has not been classified yet.
     /// </summary>
-    public class isType
+    public partial class isType
     {
         /// <summary>
         /// Classifies the first unclassified carbon that carries a double or triple bond. It
