@@ -32,6 +32,29 @@ namespace MB.Tests
             return Path.Combine(AppContext.BaseDirectory, "data", name + ".txt");
         }
 
+        // The values of the "OK" line: the 200 fields after "Props".
+        public static double[] Values(string line)
+        {
+            string[] f = line.Split('\t');
+            int p = Array.IndexOf(f, "Props");
+            double[] v = new double[f.Length - p - 1];
+            for (int i = 0; i < v.Length; i++)
+                v[i] = double.Parse(f[p + 1 + i]);
+            return v;
+        }
+
+        [Fact]
+        public void StartPrintsTheOKLineOfAMolecule()
+        {
+            string[] lines = Run(Data("ethanol"));
+            Assert.Single(lines);
+            string[] f = lines[0].Split('\t');
+            Assert.Equal(new[] { "OK", "Formula", "C2H6O", "FGList", "C2H5;1,OH;1,", "NProps", "58", "Props" }, f[0..8]);
+            double[] v = Values(lines[0]);
+            Assert.Equal(200, v.Length);
+            Assert.All(v, x => Assert.True(double.IsFinite(x)));
+        }
+
         [Fact]
         public void EmptyFileFails()
         {

@@ -1,0 +1,38 @@
+using Xunit;
+
+namespace MB.Tests
+{
+    public class GroupTests
+    {
+        [Fact]
+        public void FormulaMolarMassAndFGListComeFromTheGroupTable()
+        {
+            string line = StartTests.Run(StartTests.Data("trifluoroethanol"))[0];
+            string[] f = line.Split('\t');
+            Assert.Equal("C2H3F3O", f[2]);
+            Assert.Equal("CH2;1,OH;1,CF3;1,", f[4]);
+            // Slot 5 is the molar mass.
+            Assert.Equal(100.0, StartTests.Values(line)[5]);
+        }
+
+        [Fact]
+        public void CountCallsAfterTheAnalysis()
+        {
+            // I-C6H4-S-CH2-CFClBr, the ring in Kekule form: groups 67, 96, 103, 2, 79, 91.
+            StartTests.Run(StartTests.Data("halothioether"));
+            OtherJob PO = new OtherJob();
+            Assert.Equal(395.455, PO.MW_calc(), 3);
+            Assert.Equal(13, PO.HA_count());
+            Assert.Equal(6, PO.H_count());
+            Assert.Equal(1, PO.NOPS_count());
+            Assert.Equal(9, PO.HAmHal_count());
+            Assert.Equal(10, PO.monoHand_count());
+            Assert.Equal(1, PO.F_count());
+            Assert.Equal(1, PO.Cl_count());
+            Assert.Equal(1, PO.Br_count());
+            Assert.Equal(1, PO.I_count());
+            Assert.Equal(1, PO.ring_count());
+            Assert.Equal("C8H6BrClFIS", PO.get_formula3(MB.natomsNN, PO.H_count(), MB.MMG));
+        }
+    }
+}
