@@ -1,10 +1,10 @@
+using static MB.MB;
+
 namespace MB
 {
     public class OtherJob
     {
         MT2FG MTFG = new MT2FG();
-        private int Ring2P;
-        private int Ring34;
         public void fixBond()
         {
             int[] check = new int[MB.MaxAtomYMB];

@@ -34,5 +34,15 @@ namespace MB.Tests
             Assert.Equal(1, PO.ring_count());
             Assert.Equal("C8H6BrClFIS", PO.get_formula3(MB.natomsNN, PO.H_count(), MB.MMG));
         }
+
+        [Fact]
+        public void SecondPassMovesARingCountFromRing34ToRing2P()
+        {
+            // Methylcyclohexane: the ring CH (group 12) counts into Ring34, and as it has fewer
+            // than 3 ring neighbours MB2nd moves that count to Ring2P (129 and 11 give 5).
+            StartTests.Run(StartTests.Data("methylcyclohexane"));
+            Assert.Equal(0, MB.Ring34);
+            Assert.Equal(6, MB.Ring2P);
+        }
     }
 }
