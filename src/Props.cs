@@ -103,6 +103,7 @@ namespace MB
 
             if (xxx == 1 && l >= 0 && l < 10)
             {
+                MB.isPEG = PO.checkPEG();
                 PO.ConvM_S();
                 YPBConv YPBc = new YPBConv();
                 if (YPBc.Conv2YPB() == 0)

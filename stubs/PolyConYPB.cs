@@ -29,10 +29,13 @@ namespace MB
             return Sum(n, MB.FLGHA) - Sum(n, MB.HAmHal);
         }
 
-        // Glass transition in K, raised by rings in the unit.
+        // Glass transition in K, raised by the unit's unsaturation (rings and double bonds, from
+        // its carbons, hydrogens and halogens) and by N, O, P and S.
         private static double Tg(int[] n)
         {
-            return 190.0 + 1400.0 * Sum(n, MB.FLGRN) / Sum(n, MB.FLGHA);
+            double hetero = Sum(n, MB.FLGNOPS);
+            double carbon = Sum(n, MB.HAmHal) - hetero;
+            return 190.0 + 45.0 * (carbon - (Sum(n, MB.FLGH) + Halogens(n)) / 2.0) + 10.0 * hetero;
         }
 
         // The polymer groups' names and molar masses are MB.MS and MB.FLGMW: nothing to load.
