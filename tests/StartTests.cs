@@ -56,6 +56,21 @@ namespace MB.Tests
         }
 
         [Fact]
+        public void TemperatureGivesTheTemperatureDependentValues()
+        {
+            double[] at298 = Values(Run(Data("ethanol"))[0]);
+            double[] at323 = Values(Run(Data("ethanol"), "323.15")[0]);
+            Assert.All(at323, x => Assert.True(double.IsFinite(x)));
+            // Slots 0, 6 and 7: dD, density and molar volume.
+            Assert.NotEqual(at298[0], at323[0]);
+            Assert.NotEqual(at298[6], at323[6]);
+            Assert.True(at323[7] > at298[7]);
+            // Above 1000 the temperature is T - 1000, with the reference flag set.
+            double[] at1323 = Values(Run(Data("ethanol"), "1323.15")[0]);
+            Assert.Equal(at323[7], at1323[7]);
+        }
+
+        [Fact]
         public void EmptyFileFails()
         {
             Assert.Equal(new[] { "Failed" }, Run(Data("empty")));
