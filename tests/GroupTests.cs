@@ -15,6 +15,22 @@ namespace MB.Tests
             Assert.Equal(100.0, StartTests.Values(line)[5]);
         }
 
+        // Each case goes through another rule of the analysis: explicit hydrogens removed by
+        // Props, the one-atom case of start_ana, MB2nd's rename of a group next to an aromatic
+        // ring (38 to 87), and MB2nd's merge of O-CH2-CH2-X into group 112.
+        [Theory]
+        [InlineData("ethanol_explicit_h", "C2H6O", "C2H5;1,OH;1,")]
+        [InlineData("methane", "CH4", "CH3;1,N_Aromatic;1,")]
+        [InlineData("aniline", "C6H7N", "NH2(Ar);1,CH(ar);5,C(ar);1,")]
+        [InlineData("methoxyethanol", "C3H8O2", "CH3;1,OH;1,OCH2CH2;1,")]
+        public void AnalysisRulesGiveTheGroupsOfTheMolecule(string name, string formula, string groups)
+        {
+            string[] f = StartTests.Run(StartTests.Data(name))[0].Split('\t');
+            Assert.Equal("OK", f[0]);
+            Assert.Equal(formula, f[2]);
+            Assert.Equal(groups, f[4]);
+        }
+
         [Fact]
         public void CountCallsAfterTheAnalysis()
         {
