@@ -10,7 +10,7 @@ namespace MB
     /// </summary>
     public class MMR14
     {
-        private static double Sum(int[] n, int[] table)
+        internal static double Sum(int[] n, int[] table)
         {
             double a = 0.0;
             for (int i = 1; i < MB.TF; i++) a += n[i] * table[i];
@@ -18,18 +18,23 @@ namespace MB
         }
 
         // Molar volume in cm3/mol from atom increments.
-        private static double Volume(int[] n)
+        internal static double Volume(int[] n)
         {
             return 11.0 * Sum(n, MB.FLGHA) + 4.5 * Sum(n, MB.FLGH) + 2.0 * Sum(n, MB.FLGF) + 10.0 * Sum(n, MB.FLGCl)
                 + 15.0 * Sum(n, MB.FLGBr) + 22.0 * Sum(n, MB.FLGI) - 5.0 * Sum(n, MB.FLGRN);
         }
 
+        internal static double Mass(int[] n)
+        {
+            double a = 0.0;
+            for (int i = 1; i < MB.TF; i++) a += n[i] * MB.FLGMW[i];
+            return a;
+        }
+
         // Boiling point in K from the molar mass, with a term for N, O, P, S and for rings.
         private static double BoilingPoint(int[] n)
         {
-            double mw = 0.0;
-            for (int i = 1; i < MB.TF; i++) mw += n[i] * MB.FLGMW[i];
-            return 60.0 * Math.Pow(mw, 0.4) + 40.0 * Sum(n, MB.FLGNOPS) + 25.0 * Sum(n, MB.FLGRN);
+            return 60.0 * Math.Pow(Mass(n), 0.4) + 40.0 * Sum(n, MB.FLGNOPS) + 25.0 * Sum(n, MB.FLGRN);
         }
 
         // Trouton's constant in J/(mol K), higher for molecules with N, O, P or S.
@@ -53,7 +58,7 @@ namespace MB
         }
 
         // Sugden's parachor from atom parachors.
-        private static double Parachor(int[] n)
+        internal static double Parachor(int[] n)
         {
             double h = Sum(n, MB.FLGH), f = Sum(n, MB.FLGF), cl = Sum(n, MB.FLGCl), br = Sum(n, MB.FLGBr), io = Sum(n, MB.FLGI);
             double hetero = Sum(n, MB.FLGNOPS);
@@ -61,20 +66,37 @@ namespace MB
             return 9.0 * carbon + 15.5 * h + 20.0 * hetero + 26.1 * f + 55.2 * cl + 68.0 * br + 90.3 * io + 6.1 * Sum(n, MB.FLGRN);
         }
 
-        // Cohesive energies in J/mol: dispersion, polar and hydrogen bonding.
-        private static double Edisp(int[] n)
+        // Cohesive energies in J/mol: dispersion by atoms and by rings, polar, hydrogen bonding.
+        internal static double Eatoms(int[] n)
         {
-            return 3000.0 * Sum(n, MB.FLGHA) + 700.0 * Sum(n, MB.FLGH) + 2000.0 * Sum(n, MB.FLGRN);
+            return 3000.0 * Sum(n, MB.FLGHA) + 700.0 * Sum(n, MB.FLGH);
         }
 
-        private static double Epolar(int[] n)
+        internal static double Erings(int[] n)
+        {
+            return 2000.0 * Sum(n, MB.FLGRN);
+        }
+
+        internal static double Epolar(int[] n)
         {
             return 4000.0 * Sum(n, MB.FLGNOPS) + 1000.0 * (Sum(n, MB.FLGHA) - Sum(n, MB.HAmHal));
         }
 
-        private static double Ehbond(int[] n)
+        internal static double Ehbond(int[] n)
         {
             return 8000.0 * Sum(n, MB.FLGNOPS);
+        }
+
+        // Lorentz-Lorenz: refractive index times volume, from atom refractions (C, H, N/O/P/S as
+        // one, halogens) over the molar volume.
+        internal static double RIVolume(int[] n)
+        {
+            double hetero = Sum(n, MB.FLGNOPS);
+            double R = 2.42 * (Sum(n, MB.HAmHal) - hetero) + 1.1 * Sum(n, MB.FLGH) + 2.0 * hetero + 0.9 * Sum(n, MB.FLGF)
+                + 5.97 * Sum(n, MB.FLGCl) + 8.86 * Sum(n, MB.FLGBr) + 13.9 * Sum(n, MB.FLGI);
+            double V = Volume(n);
+            double x = R / V;
+            return Math.Sqrt((1.0 + 2.0 * x) / (1.0 - x)) * V;
         }
 
         // Standard enthalpy of formation in J/mol: the elements' combustion less the molecule's,
@@ -102,7 +124,7 @@ namespace MB
         }
 
         // The solubility parameter parts come back as sqrt(energy); Props divides by sqrt(volume).
-        public double calcdD14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp) { return Math.Sqrt(Edisp(n)); }
+        public double calcdD14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp) { return Math.Sqrt(Eatoms(n) + Erings(n)); }
         public double calcdP14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp) { return Math.Sqrt(Epolar(n)); }
         public double calcdH14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp) { return Math.Sqrt(Ehbond(n)); }
         public double calcdHdo14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp) { return Math.Sqrt(0.5 * Ehbond(n)); }
@@ -160,15 +182,8 @@ namespace MB
 
         public double calcVc14GA(int[] n, double hb, double sb) { return 2.9 * Volume(n); }
 
-        // Refractive index by Lorentz-Lorenz from atom refractions, times the volume (Props divides).
-        public double calcRI14GA(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp)
-        {
-            double R = 2.42 * MB.Ntype[6] + 1.1 * MB.Ntype[1] + 1.6 * MB.Ntype[8] + 2.5 * MB.Ntype[7] + 7.7 * MB.Ntype[16] + 0.9 * MB.Ntype[9]
-                + 5.97 * MB.Ntype[17] + 8.86 * MB.Ntype[35] + 13.9 * MB.Ntype[53] + 3.0 * (MB.Ntype[15] + MB.Ntype[14] + MB.Ntype[5]);
-            double V = Volume(n);
-            double x = R / V;
-            return Math.Sqrt((1.0 + 2.0 * x) / (1.0 - x)) * V;
-        }
+        // Refractive index times the volume (Props divides).
+        public double calcRI14GA(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return RIVolume(n); }
 
         public double calclogP14GAU(int[] n, double hb, double sb, double r2p, double r34, double wsd, double whac, double wpp) { return 0.45 * Sum(n, MB.FLGHA) - 1.3 * Sum(n, MB.FLGNOPS); }
         public double calclogP14GAL(int[] n, double hb, double sb, double r2p, double r34, double wsd, double whac, double wpp) { return 0.45 * Sum(n, MB.FLGHA) - 1.3 * Sum(n, MB.FLGNOPS); }
