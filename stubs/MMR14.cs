@@ -24,6 +24,11 @@ namespace MB
                 + 15.0 * Sum(n, MB.FLGBr) + 22.0 * Sum(n, MB.FLGI) - 5.0 * Sum(n, MB.FLGRN);
         }
 
+        internal static double Halogens(int[] n)
+        {
+            return Sum(n, MB.FLGHA) - Sum(n, MB.HAmHal);
+        }
+
         internal static double Mass(int[] n)
         {
             double a = 0.0;
@@ -79,7 +84,7 @@ namespace MB
 
         internal static double Epolar(int[] n)
         {
-            return 4000.0 * Sum(n, MB.FLGNOPS) + 1000.0 * (Sum(n, MB.FLGHA) - Sum(n, MB.HAmHal));
+            return 4000.0 * Sum(n, MB.FLGNOPS) + 1000.0 * Halogens(n);
         }
 
         internal static double Ehbond(int[] n)

@@ -22,8 +22,7 @@ namespace MB
         {
             double hetero = MMR14.Sum(n, MB.FLGNOPS);
             double carbon = MMR14.Sum(n, MB.HAmHal) - hetero;
-            double halogens = MMR14.Sum(n, MB.FLGHA) - MMR14.Sum(n, MB.HAmHal);
-            return 190.0 + 45.0 * (carbon - (MMR14.Sum(n, MB.FLGH) + halogens) / 2.0) + 10.0 * hetero;
+            return 190.0 + 45.0 * (carbon - (MMR14.Sum(n, MB.FLGH) + MMR14.Halogens(n)) / 2.0) + 10.0 * hetero;
         }
 
         // The polymer groups' names and molar masses are MB.MS and MB.FLGMW: nothing to load.
@@ -49,7 +48,7 @@ namespace MB
 
         public double calcTg18CT(int[] counts)
         {
-            return Tg(counts) * MMR14.Volume(counts);
+            return calcTg18(counts);
         }
 
         // Tm from Tg by the Beaman-Bunn rule, Tg/Tm = 2/3.
@@ -83,6 +82,6 @@ namespace MB
 
         // Electron donor and acceptor numbers: N, O, P and S; halogens.
         public double Calc_ED() { return MMR14.Sum(MB.TFNUMYPB, MB.FLGNOPS); }
-        public double Calc_EA() { return MMR14.Sum(MB.TFNUMYPB, MB.FLGHA) - MMR14.Sum(MB.TFNUMYPB, MB.HAmHal); }
+        public double Calc_EA() { return MMR14.Halogens(MB.TFNUMYPB); }
     }
 }
