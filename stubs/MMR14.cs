@@ -29,6 +29,12 @@ namespace MB
             return Sum(n, MB.FLGHA) - Sum(n, MB.HAmHal);
         }
 
+        // Heavy atoms that are neither halogens nor N, O, P, S: C, Si and B.
+        internal static double Carbons(int[] n)
+        {
+            return Sum(n, MB.HAmHal) - Sum(n, MB.FLGNOPS);
+        }
+
         internal static double Mass(int[] n)
         {
             double a = 0.0;
@@ -67,8 +73,7 @@ namespace MB
         {
             double h = Sum(n, MB.FLGH), f = Sum(n, MB.FLGF), cl = Sum(n, MB.FLGCl), br = Sum(n, MB.FLGBr), io = Sum(n, MB.FLGI);
             double hetero = Sum(n, MB.FLGNOPS);
-            double carbon = Sum(n, MB.HAmHal) - hetero;
-            return 9.0 * carbon + 15.5 * h + 20.0 * hetero + 26.1 * f + 55.2 * cl + 68.0 * br + 90.3 * io + 6.1 * Sum(n, MB.FLGRN);
+            return 9.0 * Carbons(n) + 15.5 * h + 20.0 * hetero + 26.1 * f + 55.2 * cl + 68.0 * br + 90.3 * io + 6.1 * Sum(n, MB.FLGRN);
         }
 
         // Cohesive energies in J/mol: dispersion by atoms and by rings, polar, hydrogen bonding.
@@ -97,7 +102,7 @@ namespace MB
         internal static double RIVolume(int[] n)
         {
             double hetero = Sum(n, MB.FLGNOPS);
-            double R = 2.42 * (Sum(n, MB.HAmHal) - hetero) + 1.1 * Sum(n, MB.FLGH) + 2.0 * hetero + 0.9 * Sum(n, MB.FLGF)
+            double R = 2.42 * Carbons(n) + 1.1 * Sum(n, MB.FLGH) + 2.0 * hetero + 0.9 * Sum(n, MB.FLGF)
                 + 5.97 * Sum(n, MB.FLGCl) + 8.86 * Sum(n, MB.FLGBr) + 13.9 * Sum(n, MB.FLGI);
             double V = Volume(n);
             double x = R / V;
@@ -165,10 +170,10 @@ namespace MB
 
         // Melting point from the enthalpy of fusion by Walden's rule (56.5 J/(mol K)).
         public double calcMP14GA120(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return hofu * 1000.0 / 56.5; }
-        public double calcMP14GA150(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return hofu * 1000.0 / 56.5; }
-        public double calcMP14GA200(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return hofu * 1000.0 / 56.5; }
-        public double calcMP14GA300(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return hofu * 1000.0 / 56.5; }
-        public double calcMP14GA500(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return hofu * 1000.0 / 56.5; }
+        public double calcMP14GA150(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return calcMP14GA120(n, hb, sb, syn, r2p, r34, hofu, wsd, whac, wpp, syndeg); }
+        public double calcMP14GA200(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return calcMP14GA120(n, hb, sb, syn, r2p, r34, hofu, wsd, whac, wpp, syndeg); }
+        public double calcMP14GA300(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return calcMP14GA120(n, hb, sb, syn, r2p, r34, hofu, wsd, whac, wpp, syndeg); }
+        public double calcMP14GA500(int[] n, double hb, double sb, double syn, double r2p, double r34, double hofu, double wsd, double whac, double wpp, double syndeg) { return calcMP14GA120(n, hb, sb, syn, r2p, r34, hofu, wsd, whac, wpp, syndeg); }
 
         // Enthalpy of vaporization at the boiling point in J/mol (Trouton).
         public double calcHvBP14GA(int[] n, double hb, double sb, double r2p, double r34, double syn, double wsd, double whac, double wpp)
@@ -191,14 +196,14 @@ namespace MB
         public double calcRI14GA(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return RIVolume(n); }
 
         public double calclogP14GAU(int[] n, double hb, double sb, double r2p, double r34, double wsd, double whac, double wpp) { return 0.45 * Sum(n, MB.FLGHA) - 1.3 * Sum(n, MB.FLGNOPS); }
-        public double calclogP14GAL(int[] n, double hb, double sb, double r2p, double r34, double wsd, double whac, double wpp) { return 0.45 * Sum(n, MB.FLGHA) - 1.3 * Sum(n, MB.FLGNOPS); }
+        public double calclogP14GAL(int[] n, double hb, double sb, double r2p, double r34, double wsd, double whac, double wpp) { return calclogP14GAU(n, hb, sb, r2p, r34, wsd, whac, wpp); }
         public double calcLHenry14GA(int[] n, double hb, double sb, double syn, double r2p, double r34) { return 0.3 * Sum(n, MB.FLGHA) - 1.5 * Sum(n, MB.FLGNOPS) - 1.0; }
 
         // Surface tension in mN/m by Macleod-Sugden: (parachor / volume)^4.
         public double calcS14GA100(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return Math.Pow(Parachor(n) / Volume(n), 4.0); }
-        public double calcS14GA150(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return Math.Pow(Parachor(n) / Volume(n), 4.0); }
-        public double calcS14GA200(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return Math.Pow(Parachor(n) / Volume(n), 4.0); }
-        public double calcS14GAL200(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return Math.Pow(Parachor(n) / Volume(n), 4.0); }
+        public double calcS14GA150(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return calcS14GA100(n, hb, sb, syn, r2p, r34, wsd, whac, wpp); }
+        public double calcS14GA200(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return calcS14GA100(n, hb, sb, syn, r2p, r34, wsd, whac, wpp); }
+        public double calcS14GAL200(int[] n, double hb, double sb, double syn, double r2p, double r34, double wsd, double whac, double wpp) { return calcS14GA100(n, hb, sb, syn, r2p, r34, wsd, whac, wpp); }
 
         // log10 of an OH-radical rate constant, growing with the hydrogens there are to abstract.
         public double calcOHR14GA(int[] n, double hb, double sb, double syn, double cJ, double cK, double cL, double cM, double cN, double cO, double cP, double cQ, double cR, double cS, double cT, double cU)

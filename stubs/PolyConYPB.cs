@@ -20,9 +20,7 @@ namespace MB
         // its carbons, hydrogens and halogens) and by N, O, P and S.
         private static double Tg(int[] n)
         {
-            double hetero = MMR14.Sum(n, MB.FLGNOPS);
-            double carbon = MMR14.Sum(n, MB.HAmHal) - hetero;
-            return 190.0 + 45.0 * (carbon - (MMR14.Sum(n, MB.FLGH) + MMR14.Halogens(n)) / 2.0) + 10.0 * hetero;
+            return 190.0 + 45.0 * (MMR14.Carbons(n) - (MMR14.Sum(n, MB.FLGH) + MMR14.Halogens(n)) / 2.0) + 10.0 * MMR14.Sum(n, MB.FLGNOPS);
         }
 
         // The polymer groups' names and molar masses are MB.MS and MB.FLGMW: nothing to load.
