@@ -678,12 +678,11 @@ namespace MB
                 }
             }
 
-            // Encoding: only 105 atoms left (b from 1 to 9) returns b. Only other atoms left
-            // returns a + 10, e.g. 2 leftover atoms gives 12. When both kinds remain, a alone is
-            // returned and can be mistaken for the b band. If b is 10 or more with a = 0, the
-            // result is 0.
+            // Encoding: only 105 atoms left (b from 1 to 9) returns b. Other atoms left returns
+            // a + 10, e.g. 2 leftover atoms gives 12, whatever b is. If b is 10 or more with a = 0,
+            // the result is 0.
             if (a == 0 && b > 0 && b < 10) { return b; }
-            if (a > 0 && b == 0) { return a + 10; }
+            if (a > 0) { return a + 10; }
             return a;
 
         }

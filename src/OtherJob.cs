@@ -1574,7 +1574,7 @@ namespace MB
                     {
                         for (int k = 0; k < MB.NNF; k++)
                         {
-                            if (i != j && k != j && k != i && (MB.MMFu[k][k] == 11 || MB.MMFu[k][k] == 12 || MB.MMFu[k][k] == 13 || MB.MMFu[k][k] == 14 || MB.MMFu[k][k] == 15 || MB.MMFu[k][k] == 114 || MB.MMFu[j][j] == 113 || MB.MMFu[j][j] == 111 || MB.MMFu[j][j] == 74 || MB.MMFu[j][j] == 115 || MB.MMFu[j][j] == 116 || MB.MMFu[j][j] == 26) && MB.MMFu[j][k] > 0 && MB.MMFu[i][k] > 0)
+                            if (i != j && k != j && k != i && (MB.MMFu[k][k] == 11 || MB.MMFu[k][k] == 12 || MB.MMFu[k][k] == 13 || MB.MMFu[k][k] == 14 || MB.MMFu[k][k] == 15 || MB.MMFu[k][k] == 114 || MB.MMFu[k][k] == 113 || MB.MMFu[k][k] == 111 || MB.MMFu[k][k] == 74 || MB.MMFu[k][k] == 115 || MB.MMFu[k][k] == 116 || MB.MMFu[k][k] == 26) && MB.MMFu[j][k] > 0 && MB.MMFu[i][k] > 0)
                             {
                                 MB.MMFNu[i] = 0;
                                 return 1;
@@ -2578,6 +2578,14 @@ namespace MB
             {
                 text += MB.Ntype[3]; ;
             }
+            if (MB.Ntype[12] > 0)
+            {
+                text += "Mg";
+            }
+            if (MB.Ntype[12] > 1)
+            {
+                text += MB.Ntype[12]; ;
+            }
             if (MB.Ntype[7] > 0)
             {
                 text += "N";
@@ -2593,14 +2601,6 @@ namespace MB
             if (MB.Ntype[11] > 1)
             {
                 text += MB.Ntype[11]; ;
-            }
-            if (MB.Ntype[12] > 0)
-            {
-                text += "Mg";
-            }
-            if (MB.Ntype[12] > 1)
-            {
-                text += MB.Ntype[12]; ;
             }
             if (MB.Ntype[8] > 0)
             {

@@ -5,8 +5,8 @@ namespace MB
     /// <summary>
     /// Turns the molecular graph held in MB into one tab-separated property string. MB.MM is an
     /// atom matrix: the diagonal holds each atom's element or type code, and the off-diagonal
-    /// entries hold bond orders. The class keeps state between calls (YMBFinished, MyResult,
-    /// result), so one instance carries results across molecules.
+    /// entries hold bond orders. Each call clears result and YMBFinished, so one instance can take
+    /// one molecule after another.
     /// </summary>
     public class Props
     {
@@ -17,8 +17,8 @@ namespace MB
         /// </summary>
         private double[] MyResult = new double[200];
         /// <summary>
-        /// Set to 1 after the first successful molecule pass. From then on start_ana is skipped and
-        /// l stays 0, so later calls on this instance reuse the group counts already in MB.
+        /// Set to 1 after a successful molecule pass and cleared at the start of each call, so
+        /// start_ana runs for every molecule.
         /// </summary>
         private int YMBFinished;
         int MyPropNow;
@@ -28,9 +28,8 @@ namespace MB
 
 
         /// <summary>
-        /// Returned unchanged when any early check fails. The polymer and molecule branches
-        /// overwrite it, so a later failing call on the same instance returns the previous call's
-        /// string.
+        /// Set to "Failed" at the start of each call and returned unchanged when any early check
+        /// fails. The polymer and molecule branches overwrite it.
         /// </summary>
         private string result = "Failed";
         /// <summary>
@@ -42,6 +41,8 @@ namespace MB
         {
             int xxx = 0;
             int i, j, k, l, m;
+            result = "Failed";
+            YMBFinished = 0;
 
             for (i = 0; i < MB.natomsNN; i++)
             {
@@ -914,7 +915,6 @@ namespace MB
                     k20 = 0;
                     for (n = 0; n < MB.natomsNN; n++)
                     {
-                        k20 = 0;
                         if (n != j && MB.MM[j][n] == 2 && MB.MM[n][n] == 8)
                         {
                             k20++;

@@ -226,7 +226,9 @@ namespace MB
                                                                                                                 // or 4).
                                                                                                                 cou = 0;
                                                                                                                 // Each type 7 ring atom gets code 144 and its own
-                                                                                                                // serial from TFC[144], which rises by one per atom.
+                                                                                                                // serial from TFC[144], which rises by one per atom,
+                                                                                                                // and leaves aS, which then counts the flagged type 6
+                                                                                                                // atoms only.
                                                                                                                 // Example: with TFC[144] at 5 beforehand, two type 7
                                                                                                                 // atoms get serials 6 and 7. Later branches either
                                                                                                                 // require cou to be 0 or touch only type 6 atoms, so
@@ -234,6 +236,7 @@ namespace MB
                                                                                                                 if (MB.MMG[i][i] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[1];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[i][i] = 144;
                                                                                                                     MB.MMFN[i] =
@@ -242,6 +245,7 @@ namespace MB
                                                                                                                 if (MB.MMG[a][a] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[2];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[a][a] = 144;
                                                                                                                     MB.MMFN[a] =
@@ -250,6 +254,7 @@ namespace MB
                                                                                                                 if (MB.MMG[m][m] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[3];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[m][m] = 144;
                                                                                                                     MB.MMFN[m] =
@@ -258,6 +263,7 @@ namespace MB
                                                                                                                 if (MB.MMG[s][s] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[4];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[s][s] = 144;
                                                                                                                     MB.MMFN[s] =
@@ -266,6 +272,7 @@ namespace MB
                                                                                                                 if (MB.MMG[u][u] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[5];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[u][u] = 144;
                                                                                                                     MB.MMFN[u] =
@@ -274,6 +281,7 @@ namespace MB
                                                                                                                 if (MB.MMG[x][x] == 7)
                                                                                                                 {
                                                                                                                     cou++;
+                                                                                                                    aS -= others[6];
                                                                                                                     MB.TFC[144]++;
                                                                                                                     MB.MMF[x][x] = 144;
                                                                                                                     MB.MMFN[x] =
@@ -285,22 +293,22 @@ namespace MB
                                                                                                                 if (aS == 0 && cou == 0)
                                                                                                                 {
                                                                                                                     // With no substituent and no type 7 atom, TFNUM[145]
-                                                                                                                    // is assigned the value 6 and TFC[145] is left
-                                                                                                                    // unchanged. MMFN records each atom's position, 1 to
-                                                                                                                    // 6 in walk order, instead of a serial.
-                                                                                                                    MB.TFNUM[145] = 6;
+                                                                                                                    // and TFC[145] rise by 6, and the atoms take the six
+                                                                                                                    // next serials in walk order.
+                                                                                                                    MB.TFNUM[145] += 6;
                                                                                                                     MB.MMF[i][i] = 145;
-                                                                                                                    MB.MMFN[i] = 1;
+                                                                                                                    MB.MMFN[i] = MB.TFC[145] + 1;
                                                                                                                     MB.MMF[a][a] = 145;
-                                                                                                                    MB.MMFN[a] = 2;
+                                                                                                                    MB.MMFN[a] = MB.TFC[145] + 2;
                                                                                                                     MB.MMF[m][m] = 145;
-                                                                                                                    MB.MMFN[m] = 3;
+                                                                                                                    MB.MMFN[m] = MB.TFC[145] + 3;
                                                                                                                     MB.MMF[s][s] = 145;
-                                                                                                                    MB.MMFN[s] = 4;
+                                                                                                                    MB.MMFN[s] = MB.TFC[145] + 4;
                                                                                                                     MB.MMF[u][u] = 145;
-                                                                                                                    MB.MMFN[u] = 5;
+                                                                                                                    MB.MMFN[u] = MB.TFC[145] + 5;
                                                                                                                     MB.MMF[x][x] = 145;
-                                                                                                                    MB.MMFN[x] = 6;
+                                                                                                                    MB.MMFN[x] = MB.TFC[145] + 6;
+                                                                                                                    MB.TFC[145] += 6;
                                                                                                                 }
 
                                                                                                                 // With one substituted atom, the ring counts once
@@ -887,8 +895,8 @@ namespace MB
                                                                                                                 }
                                                                                                                 // Any type 7 atom in the ring sends it here instead
                                                                                                                 // of to the branches above. TFNUM gains per-atom
-                                                                                                                // counts: type 7 atoms under 144, flagged atoms
-                                                                                                                // under 146 and the remainder under 145. Example:
+                                                                                                                // counts: type 7 atoms under 144, flagged type 6
+                                                                                                                // atoms under 146 and the remainder under 145. Example:
                                                                                                                 // one type 7 atom and one flagged atom add 1 under
                                                                                                                 // 144, 1 under 146 and 6 - 1 - 1 = 4 under 145.
                                                                                                                 if (cou > 0)

@@ -596,9 +596,8 @@ namespace MB
 				{
 					hs = -1;
 					for (int i = 0; i < NN; i++) { if ((MMG[j][i] > 0) && (j != i)) { hs = i; break; } }
-					// A halogen with no bonded neighbour stops the whole pass and returns 0,
-					// leaving later halogens untyped.
-					if (hs == -1) { return 0; }
+					// A halogen with no bonded neighbour is skipped and stays untyped.
+					if (hs == -1) { continue; }
 					if ((MMG[hs][hs] >= 200) || (MMG[hs][hs] == 116)) { TFNUM[93]++; TFC[93]++; MMF[j][j] = 93; MMFN[j] = TFC[93]; } else { TFNUM[89]++; TFC[89]++; MMF[j][j] = 89; MMFN[j] = TFC[89]; }
 					RCC[j] = 0;
 					l++;
@@ -607,7 +606,7 @@ namespace MB
 				{
 					hs = -1;
 					for (int i = 0; i < NN; i++) { if ((MMG[j][i] > 0) && (j != i)) { hs = i; break; } }
-					if (hs == -1) { return 0; }
+					if (hs == -1) { continue; }
 					if ((MMG[hs][hs] >= 200) || (MMG[hs][hs] == 116)) { TFNUM[94]++; TFC[94]++; MMF[j][j] = 94; MMFN[j] = TFC[94]; } else { TFNUM[90]++; TFC[90]++; MMF[j][j] = 90; MMFN[j] = TFC[90]; }
 					RCC[j] = 0;
 					l++;
@@ -616,7 +615,7 @@ namespace MB
 				{
 					hs = -1;
 					for (int i = 0; i < NN; i++) { if ((MMG[j][i] > 0) && (j != i)) { hs = i; break; } }
-					if (hs == -1) { return 0; }
+					if (hs == -1) { continue; }
 					if ((MMG[hs][hs] >= 200) || (MMG[hs][hs] == 116)) { TFNUM[95]++; TFC[95]++; MMF[j][j] = 95; MMFN[j] = TFC[95]; } else { TFNUM[91]++; TFC[91]++; MMF[j][j] = 91; MMFN[j] = TFC[91]; }
 					RCC[j] = 0;
 					l++;
@@ -625,7 +624,7 @@ namespace MB
 				{
 					hs = -1;
 					for (int i = 0; i < NN; i++) { if ((MMG[j][i] > 0) && (j != i)) { hs = i; break; } }
-					if (hs == -1) { return 0; }
+					if (hs == -1) { continue; }
 					if ((MMG[hs][hs] >= 200) || (MMG[hs][hs] == 116)) { TFNUM[96]++; TFC[96]++; MMF[j][j] = 96; MMFN[j] = TFC[96]; } else { TFNUM[92]++; TFC[92]++; MMF[j][j] = 92; MMFN[j] = TFC[92]; }
 					RCC[j] = 0;
 					l++;

@@ -845,22 +845,12 @@ namespace MB
                             MB.MMF[i][j] = 1;
                             MB.MMF[j][i] = 1;
                             // Further implied hydrogens are written into the slots that follow the
-                            // higher of i and j. For these writes to work, MMF and MMFN must have
-                            // rows at j + 2 or i + 2.
-                            if (j > i)
-                            {
-                                MB.MMF[j + 1][j + 1] = 88;
-                                MB.MMFN[j + 1] = 2;
-                                MB.MMF[i][j + 1] = 1;
-                                MB.MMF[j + 1][i] = 1;
-                            }
-                            else
-                            {
-                                MB.MMF[i + 1][i + 1] = 88;
-                                MB.MMFN[i + 1] = 2;
-                                MB.MMF[i][i + 1] = 1;
-                                MB.MMF[i + 1][i] = 1;
-                            }
+                            // last atom, MB.NN and MB.NN + 1, which belong to no atom. MMF and
+                            // MMFN have rows up to MaxAtomYMB + 1 for them.
+                            MB.MMF[MB.NN][MB.NN] = 88;
+                            MB.MMFN[MB.NN] = 2;
+                            MB.MMF[i][MB.NN] = 1;
+                            MB.MMF[MB.NN][i] = 1;
                             MB.RCC[i] = 0;
                             MB.RCC[j] = 0;
                             return 1;
@@ -876,28 +866,14 @@ namespace MB
                             MB.MMFN[j] = 1;
                             MB.MMF[i][j] = 1;
                             MB.MMF[j][i] = 1;
-                            if (j > i)
-                            {
-                                MB.MMF[j + 1][j + 1] = 88;
-                                MB.MMFN[j + 1] = 2;
-                                MB.MMF[i][j + 1] = 1;
-                                MB.MMF[j + 1][i] = 1;
-                                MB.MMF[j + 2][j + 2] = 88;
-                                MB.MMFN[j + 2] = 2;
-                                MB.MMF[i][j + 2] = 1;
-                                MB.MMF[j + 2][i] = 1;
-                            }
-                            else
-                            {
-                                MB.MMF[i + 1][i + 1] = 88;
-                                MB.MMFN[i + 1] = 2;
-                                MB.MMF[i][i + 1] = 1;
-                                MB.MMF[i + 1][i] = 1;
-                                MB.MMF[i + 2][i + 2] = 88;
-                                MB.MMFN[i + 2] = 2;
-                                MB.MMF[i][i + 2] = 1;
-                                MB.MMF[i + 2][i] = 1;
-                            }
+                            MB.MMF[MB.NN][MB.NN] = 88;
+                            MB.MMFN[MB.NN] = 2;
+                            MB.MMF[i][MB.NN] = 1;
+                            MB.MMF[MB.NN][i] = 1;
+                            MB.MMF[MB.NN + 1][MB.NN + 1] = 88;
+                            MB.MMFN[MB.NN + 1] = 2;
+                            MB.MMF[i][MB.NN + 1] = 1;
+                            MB.MMF[MB.NN + 1][i] = 1;
                             MB.RCC[i] = 0;
                             MB.RCC[j] = 0;
                             return 1;

@@ -10,8 +10,7 @@ namespace MB
         /// <summary>
         /// Assigns a group to the first unassigned nitrogen that matches and then returns, so one
         /// call tags at most one nitrogen (two atoms when a partner atom is tagged too). The caller
-        /// must call again until it gets 0; an alpha hydroxy imine also returns 0 even though it
-        /// tagged atoms.
+        /// must call again until it gets 0.
         /// </summary>
         public int isAmin()
         {
@@ -318,9 +317,7 @@ namespace MB
                                     MB.MMFN[q] = MB.TFC[(int)Subgroups.Alpha_Hydroxy_imine];
                                     MB.RCC[q] = 0;
                                     MB.RCC[o] = 0;
-                                    // Returns 0 even though both atoms were tagged, so the caller
-                                    // sees the same result as when nothing matched.
-                                    return 0;
+                                    return 1;
                                 }
                                 else if (numN == 2 && numC == 2)
                                 {

@@ -528,7 +528,7 @@ namespace MB
 
                                     // k must be bonded to both j and i, so i, j and k form a
                                     // connected triple within the ring.
-                                    if (MB.MMG[k][j] == 1 && MB.MMG[k][k] == 7 && MB.RCC[j] != 0 && MB.MMG[k][i] == 1  && k != j && k != i)
+                                    if (MB.MMG[k][j] == 1 && MB.MMG[k][k] == 7 && MB.RCC[k] != 0 && MB.MMG[k][i] == 1  && k != j && k != i)
                                     {
                                         for (l = 0; l < MB.NN; l++)
                                         {

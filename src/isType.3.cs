@@ -10,7 +10,8 @@ namespace MB
         /// Looks for a six-atom ring a-b-f-i-j-k closed by an a–k bond, and a second ring that
         /// starts from a and returns to k. The second ring is either a-m_-n_-o-p-k (ten atoms in
         /// all, sharing the a–k edge) or the shorter a-m_-n_-k. Only the first match found is
-        /// handled. It returns 1 then, and 0 when nothing matches.
+        /// handled. It returns 1 for the ten-atom system, and 0 for the shorter one or when
+        /// nothing matches.
         /// </summary>
         public int isRes2PRing()
         {
@@ -95,8 +96,10 @@ namespace MB
                                                 {
                                                     // A k–n_ bond closes the shorter ring a-m_-n_-k.
                                                     // This branch marks the atoms and rewrites bonds,
-                                                    // then returns 1 at once. It sets no group labels,
-                                                    // changes no counts and leaves RCC as it was.
+                                                    // then returns 0 at once, so the caller stops
+                                                    // calling. It sets no group labels, changes no
+                                                    // counts and leaves RCC as it was, so later
+                                                    // recognisers type the marked atoms.
                                                     if (o == k && m[k][n_] > 0)
                                                     {
                                                         // Adding 110 marks an atom: 6 becomes 116 and 7
@@ -113,13 +116,13 @@ namespace MB
                                                         if (m[n_][n_] < 10) m[n_][n_] += 110;
                                                         m[b][f] = 1;
                                                         m[j][i] = 1;
-                                                        m[b][k] = 1;
+                                                        m[a][k] = 1;
                                                         m[n_][m_] = 1;
                                                         m[f][b] = 1;
                                                         m[i][j] = 1;
-                                                        m[k][b] = 1;
+                                                        m[k][a] = 1;
                                                         m[m_][n_] = 1;
-                                                        return 1;
+                                                        return 0;
                                                     }
 
                                                     var my_o = m[o][o];

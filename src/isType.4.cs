@@ -11,10 +11,10 @@ namespace MB
         /// <summary>
         /// Looks for two six-atom rings sharing the bond between frag1rna1 and frag1rna8: ring one
         /// 1-2-5-6-7-8, ring two 1-11-12-13-14-8. It also accepts a four-atom ring 1-11-12-8 on the
-        /// same bond. Returns 1 after the first match it handles and 0 when none is found, so at
-        /// most one ring system is changed per call. The search is depth-first over every index
-        /// below MB.NN. Each level goes deeper only from an index whose bond and code tests pass,
-        /// so the work follows real ring paths.
+        /// same bond. Returns 1 after the first six-atom match it handles and 0 after a four-atom
+        /// match or when none is found, so at most one ring system is changed per call. The search
+        /// is depth-first over every index below MB.NN. Each level goes deeper only from an index
+        /// whose bond and code tests pass, so the work follows real ring paths.
         /// </summary>
         public int isRes2PRingB()
         {
@@ -171,9 +171,9 @@ namespace MB
                                                                                                                                                     MB.MMG[frag1rna5][frag1rna6] = 1;
                                                                                                                                                     MB.MMG[frag1rna8][frag1rna7] = 1;
                                                                                                                                                     MB.MMG[frag1rna11][frag1rna12] = 1;
-                                                                                                                                                    // Leaves every loop at once. The 1 tells the caller
-                                                                                                                                                    // a ring system was changed.
-                                                                                                                                                    return (1);
+                                                                                                                                                    // Leaves every loop at once. The 0 stops the caller
+                                                                                                                                                    // calling again, since the same match would recur.
+                                                                                                                                                    return (0);
                                                                                                                                                 }
                                                                                                                                                 // The 12-13 step accepts only a bond value of 1, to
                                                                                                                                                 // any of the four codes.

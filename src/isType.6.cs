@@ -424,7 +424,6 @@ namespace MB
                                                                                                             MB.MMFN[k] = MB.TFC[50];
                                                                                                             MB.RCC[k] = 0;
                                                                                                             MB.Ring2P = MB.Ring2P + 1;
-                                                                                                            MB.Ring2P = MB.Ring2P + 1;
                                                                                                         }
                                                                                                         if ((MB.MMG[l][l] == 117) && (MB.RCC[l] != 0))
                                                                                                         {
@@ -489,7 +488,6 @@ namespace MB
                                                                                                             MB.MMF[l][l] = 50;
                                                                                                             MB.MMFN[l] = MB.TFC[50];
                                                                                                             MB.RCC[l] = 0;
-                                                                                                            MB.Ring2P = MB.Ring2P + 1;
                                                                                                             MB.Ring2P = MB.Ring2P + 1;
                                                                                                         }
                                                                                                         if ((MB.MMG[m][m] == 117) && (MB.RCC[m] != 0))

@@ -101,8 +101,7 @@ namespace MB
 										        return 1;
 									        }
 									        // The two-entry form also records type 61 for the
-									        // carbon and gives t type 61's instance number in
-									        // place of type 99's.
+									        // carbon, with type 61's instance number.
 									        if(nn==2)
 									        {
 										        MB.TFNUM[99]++; MB.TFC[99]++; 		
@@ -113,7 +112,7 @@ namespace MB
 										        MB.TFNUM[61]++; MB.TFC[61]++; 
 										        MB.MMF[s][s]=61;	 		
 										        MB.MMF[t][s]=1; MB.MMF[s][t]=1;
-												        MB.MMFN[t]=MB.TFC[61];
+												        MB.MMFN[s]=MB.TFC[61];
 
 												        MB.RCC[r]=0;
 												        MB.RCC[s]=0;

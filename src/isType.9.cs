@@ -20,7 +20,7 @@ namespace MB
             // Slots 1 to 6 hold a 0 or 1 flag for ring positions atom1 to atom6, and slot 0 is
             // never read. A flag of 1 means that position's column count was 4. The slot numbers
             // are positions along the walk, not atom indices. Because of that, the pair tests
-            // further down, and the 1 to 6 numbering given to rings with no flagged atom, depend
+            // further down, and the numbering given to rings with no flagged atom, depend
             // on where the walk started and which way it went.
             int[] fourNeighbors = new int[7];
 
@@ -244,7 +244,9 @@ namespace MB
                                                                                                                                         // sends the ring to the mixed branch near the end
                                                                                                                                         // instead.
                                                                                                                                         int type117Count = 0;
-                                                                                                                                        // Each 117 atom gets code 144 and its own number.
+                                                                                                                                        // Each 117 atom gets code 144 and its own number,
+                                                                                                                                        // and leaves isresc6, which then counts the flagged
+                                                                                                                                        // 116 atoms only.
                                                                                                                                         // The counter is bumped first and its new value
                                                                                                                                         // stored, so two 117 atoms in one ring receive
                                                                                                                                         // consecutive numbers. Example: a counter at 3
@@ -255,6 +257,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom1][atom1] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[1];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom1][atom1] = 144;
                                                                                                                                             MB.MMFN[atom1] = MB.TFC[144];
@@ -262,6 +265,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom2][atom2] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[2];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom2][atom2] = 144;
                                                                                                                                             MB.MMFN[atom2] = MB.TFC[144];
@@ -269,6 +273,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom3][atom3] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[3];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom3][atom3] = 144;
                                                                                                                                             MB.MMFN[atom3] = MB.TFC[144];
@@ -276,6 +281,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom4][atom4] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[4];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom4][atom4] = 144;
                                                                                                                                             MB.MMFN[atom4] = MB.TFC[144];
@@ -283,6 +289,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom5][atom5] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[5];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom5][atom5] = 144;
                                                                                                                                             MB.MMFN[atom5] = MB.TFC[144];
@@ -290,6 +297,7 @@ namespace MB
                                                                                                                                         if (MB.MMG[atom6][atom6] == 117)
                                                                                                                                         {
                                                                                                                                             type117Count++;
+                                                                                                                                            isresc6 -= fourNeighbors[6];
                                                                                                                                             MB.TFC[144]++;
                                                                                                                                             MB.MMF[atom6][atom6] = 144;
                                                                                                                                             MB.MMFN[atom6] = MB.TFC[144];
@@ -298,28 +306,26 @@ namespace MB
                                                                                                                                         // 116, so all six get code 145.
                                                                                                                                         if (isresc6 == 0 && type117Count == 0)
                                                                                                                                         {
-                                                                                                                                            // This is an assignment, not an addition. After such
-                                                                                                                                            // a ring the total for code 145 reads 6 whatever it
-                                                                                                                                            // held before, and the running counter for 145 is
-                                                                                                                                            // not advanced here.
-                                                                                                                                            MB.TFNUM[145] = 6;
+                                                                                                                                            // The total and the running counter for 145 each
+                                                                                                                                            // rise by 6.
+                                                                                                                                            MB.TFNUM[145] += 6;
                                                                                                                                             MB.MMF[atom1][atom1] = 145;
-                                                                                                                                            // The number stored for each atom is its ring
-                                                                                                                                            // position, 1 to 6 in walk order, not a running
-                                                                                                                                            // counter. Which atom receives 1 depends on where
-                                                                                                                                            // the walk started, and which neighbour receives 2
+                                                                                                                                            // Each atom takes the next 145 number in walk order.
+                                                                                                                                            // Which atom receives the first depends on where
+                                                                                                                                            // the walk started, and which neighbour the second
                                                                                                                                             // depends on the direction the walk took.
-                                                                                                                                            MB.MMFN[atom1] = 1;
+                                                                                                                                            MB.MMFN[atom1] = MB.TFC[145] + 1;
                                                                                                                                             MB.MMF[atom2][atom2] = 145;
-                                                                                                                                            MB.MMFN[atom2] = 2;
+                                                                                                                                            MB.MMFN[atom2] = MB.TFC[145] + 2;
                                                                                                                                             MB.MMF[atom3][atom3] = 145;
-                                                                                                                                            MB.MMFN[atom3] = 3;
+                                                                                                                                            MB.MMFN[atom3] = MB.TFC[145] + 3;
                                                                                                                                             MB.MMF[atom4][atom4] = 145;
-                                                                                                                                            MB.MMFN[atom4] = 4;
+                                                                                                                                            MB.MMFN[atom4] = MB.TFC[145] + 4;
                                                                                                                                             MB.MMF[atom5][atom5] = 145;
-                                                                                                                                            MB.MMFN[atom5] = 5;
+                                                                                                                                            MB.MMFN[atom5] = MB.TFC[145] + 5;
                                                                                                                                             MB.MMF[atom6][atom6] = 145;
-                                                                                                                                            MB.MMFN[atom6] = 6;
+                                                                                                                                            MB.MMFN[atom6] = MB.TFC[145] + 6;
+                                                                                                                                            MB.TFC[145] += 6;
                                                                                                                                         }
                                                                                                                                         // One flagged atom: only that atom gets code 63 and
                                                                                                                                         // the ring's new 63 number. The other five keep the
@@ -888,9 +894,9 @@ namespace MB
                                                                                                                                             // one flagged 116 atom has type117Count 2 and
                                                                                                                                             // isresc6 1. The total for 144 rises by 2, the total
                                                                                                                                             // for 146 by 1, and the total for 145 by 6 - 2 - 1 =
-                                                                                                                                            // 3, so the three additions cover all six atoms. The
-                                                                                                                                            // 146 total adds every flagged atom of the ring,
-                                                                                                                                            // whatever its diagonal code.
+                                                                                                                                            // 3, so the three additions cover all six atoms. A
+                                                                                                                                            // flagged 117 atom was taken off isresc6 above, so
+                                                                                                                                            // it counts under 144 only.
                                                                                                                                             MB.TFNUM[144] += type117Count;
                                                                                                                                             MB.TFNUM[146] += isresc6;
                                                                                                                                             MB.TFNUM[145] += 6 - type117Count - isresc6;

@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace MB.Tests
@@ -17,18 +19,38 @@ namespace MB.Tests
 
         // Each case goes through another rule of the analysis: explicit hydrogens removed by
         // Props, the one-atom case of start_ana, MB2nd's rename of a group next to an aromatic
-        // ring (38 to 87), and MB2nd's merge of O-CH2-CH2-X into group 112.
+        // ring (38 to 87), MB2nd's merge of O-CH2-CH2-X into group 112, isAmin going on past an
+        // isocyanide N to the amine N, and the ring N with a methyl counted under N(ar) only, in
+        // isPh (Kekule form) and in isResC6 (aromatic codes with single ring bonds).
         [Theory]
         [InlineData("ethanol_explicit_h", "C2H6O", "C2H5;1,OH;1,")]
         [InlineData("methane", "CH4", "CH3;1,N_Aromatic;1,")]
         [InlineData("aniline", "C6H7N", "NH2(Ar);1,CH(ar);5,C(ar);1,")]
         [InlineData("methoxyethanol", "C3H8O2", "CH3;1,OH;1,OCH2CH2;1,")]
+        [InlineData("isocyanoethylamine", "C3H6N2", "(CH2)2;1,Imine;1,Alpha_Hydroxy_imine;1,")]
+        [InlineData("methylpyridinium", "C6H8N", "CH3;1,N(ar);1,CH(ar);5,")]
+        [InlineData("methylpyridinium_single_bonds", "C6H8N", "CH3;1,N(ar);1,CH(ar);5,")]
         public void AnalysisRulesGiveTheGroupsOfTheMolecule(string name, string formula, string groups)
         {
             string[] f = StartTests.Run(StartTests.Data(name))[0].Split('\t');
             Assert.Equal("OK", f[0]);
             Assert.Equal(formula, f[2]);
             Assert.Equal(groups, f[4]);
+        }
+
+        [Fact]
+        public void FourRingFusedToABenzeneRingIsTypedAndEnds()
+        {
+            // Benzocyclobutadiene in its two Kekule forms: the four-ring branch of isRes2PRing
+            // takes the first, that of isRes2PRingB the second; isResC6 then types the marked rings.
+            foreach (string name in new[] { "benzocyclobutadiene", "benzocyclobutadiene_b" })
+            {
+                Task<string[]> run = Task.Run(() => StartTests.Run(StartTests.Data(name)));
+                Assert.True(run.Wait(TimeSpan.FromSeconds(60)), name + " did not end");
+                string[] f = run.Result[0].Split('\t');
+                Assert.Equal("C8H6", f[2]);
+                Assert.Equal("o-C6H4;1,CH(ar);2,", f[4]);
+            }
         }
 
         [Fact]

@@ -32,6 +32,13 @@ namespace MB.Tests
         }
 
         [Fact]
+        public void UnitWithAnAtomNoRecogniserTypesFails()
+        {
+            // -CH2-Se-CH2-: the selenium stays unassigned beside the two 105 atoms.
+            Assert.Equal(new[] { "Failed" }, StartTests.Run(StartTests.Data("polyselenide")));
+        }
+
+        [Fact]
         public void PEGUnitTakesThePEGBranchOfConvM_S()
         {
             PolyLine("peg");
