@@ -15,8 +15,21 @@ namespace MB
             double T = 298.15;
             if (args.Length > 1) T = double.Parse(args[1], CultureInfo.InvariantCulture);
 
-            // One matrix row per non-blank line: diagonal atom codes, off-diagonal bond orders.
-            string[] lines = File.ReadAllLines(args[0]);
+            Load(args[0]);
+
+            Props P = new Props();
+            string line = P.MyProperties(T);
+            Console.WriteLine(line);
+            if (line == "Failed" && MB.result != null) Console.WriteLine(MB.result);
+        }
+
+        /// <summary>
+        /// Reads the atom matrix in file into MB.MM and sets MB.natomsNN: one row per non-blank
+        /// line, diagonal atom codes, off-diagonal bond orders.
+        /// </summary>
+        public static void Load(string file)
+        {
+            string[] lines = File.ReadAllLines(file);
             int n = 0;
             for (int i = 0; i < lines.Length; i++)
             {
@@ -27,11 +40,6 @@ namespace MB
                 n++;
             }
             MB.natomsNN = n;
-
-            Props P = new Props();
-            string line = P.MyProperties(T);
-            Console.WriteLine(line);
-            if (line == "Failed" && MB.result != null) Console.WriteLine(MB.result);
         }
     }
 }

@@ -74,25 +74,12 @@ namespace MB.Tests
         public void OnePropsTakesOneMoleculeAfterAnother()
         {
             Props P = new Props();
-            Load(Data("ethanol"));
+            Program.Load(Data("ethanol"));
             Assert.Contains("\tC2H5;1,OH;1,\t", P.MyProperties(298.15));
-            Load(Data("trifluoroethanol"));
+            Program.Load(Data("trifluoroethanol"));
             Assert.Contains("\tCH2;1,OH;1,CF3;1,\t", P.MyProperties(298.15));
             MB.natomsNN = 0;
             Assert.Equal("Failed", P.MyProperties(298.15));
-        }
-
-        // Puts the matrix of a file into MB.MM without running anything.
-        private static void Load(string file)
-        {
-            string[] rows = File.ReadAllLines(file);
-            for (int i = 0; i < rows.Length; i++)
-            {
-                string[] f = rows[i].Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                for (int j = 0; j < f.Length; j++)
-                    MB.MM[i][j] = int.Parse(f[j]);
-            }
-            MB.natomsNN = rows.Length;
         }
 
         [Fact]
