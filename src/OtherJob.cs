@@ -2496,7 +2496,7 @@ namespace MB
             }
             if (MB.Ntype[6] > 1)
             {
-                text += MB.Ntype[6]; ;
+                text += MB.Ntype[6];
             }
             if (MB.Ntype[1] > 0)
             {
@@ -2504,7 +2504,7 @@ namespace MB
             }
             if (MB.Ntype[1] > 1)
             {
-                text += MB.Ntype[1]; ;
+                text += MB.Ntype[1];
             }
             if (MB.Ntype[13] > 0)
             {
@@ -2512,7 +2512,7 @@ namespace MB
             }
             if (MB.Ntype[13] > 1)
             {
-                text += MB.Ntype[13]; ;
+                text += MB.Ntype[13];
             }
             if (MB.Ntype[5] > 0)
             {
@@ -2520,7 +2520,7 @@ namespace MB
             }
             if (MB.Ntype[5] > 1)
             {
-                text += MB.Ntype[5]; ;
+                text += MB.Ntype[5];
             }
             if (MB.Ntype[35] > 0)
             {
@@ -2528,7 +2528,7 @@ namespace MB
             }
             if (MB.Ntype[35] > 1)
             {
-                text += MB.Ntype[35]; ;
+                text += MB.Ntype[35];
             }
             if (MB.Ntype[20] > 0)
             {
@@ -2536,7 +2536,7 @@ namespace MB
             }
             if (MB.Ntype[20] > 1)
             {
-                text += MB.Ntype[20]; ;
+                text += MB.Ntype[20];
             }
             if (MB.Ntype[17] > 0)
             {
@@ -2544,7 +2544,7 @@ namespace MB
             }
             if (MB.Ntype[17] > 1)
             {
-                text += MB.Ntype[17]; ;
+                text += MB.Ntype[17];
             }
             if (MB.Ntype[9] > 0)
             {
@@ -2552,7 +2552,7 @@ namespace MB
             }
             if (MB.Ntype[9] > 1)
             {
-                text += MB.Ntype[9]; ;
+                text += MB.Ntype[9];
             }
             if (MB.Ntype[53] > 0)
             {
@@ -2560,7 +2560,7 @@ namespace MB
             }
             if (MB.Ntype[53] > 1)
             {
-                text += MB.Ntype[53]; ;
+                text += MB.Ntype[53];
             }
             if (MB.Ntype[19] > 0)
             {
@@ -2568,7 +2568,7 @@ namespace MB
             }
             if (MB.Ntype[19] > 1)
             {
-                text += MB.Ntype[19]; ;
+                text += MB.Ntype[19];
             }
             if (MB.Ntype[3] > 0)
             {
@@ -2576,7 +2576,7 @@ namespace MB
             }
             if (MB.Ntype[3] > 1)
             {
-                text += MB.Ntype[3]; ;
+                text += MB.Ntype[3];
             }
             if (MB.Ntype[12] > 0)
             {
@@ -2584,7 +2584,7 @@ namespace MB
             }
             if (MB.Ntype[12] > 1)
             {
-                text += MB.Ntype[12]; ;
+                text += MB.Ntype[12];
             }
             if (MB.Ntype[7] > 0)
             {
@@ -2592,7 +2592,7 @@ namespace MB
             }
             if (MB.Ntype[7] > 1)
             {
-                text += MB.Ntype[7]; ;
+                text += MB.Ntype[7];
             }
             if (MB.Ntype[11] > 0)
             {
@@ -2600,7 +2600,7 @@ namespace MB
             }
             if (MB.Ntype[11] > 1)
             {
-                text += MB.Ntype[11]; ;
+                text += MB.Ntype[11];
             }
             if (MB.Ntype[8] > 0)
             {
@@ -2608,7 +2608,7 @@ namespace MB
             }
             if (MB.Ntype[8] > 1)
             {
-                text += MB.Ntype[8]; ;
+                text += MB.Ntype[8];
             }
             if (MB.Ntype[15] > 0)
             {
@@ -2616,7 +2616,7 @@ namespace MB
             }
             if (MB.Ntype[15] > 1)
             {
-                text += MB.Ntype[15]; ;
+                text += MB.Ntype[15];
             }
             if (MB.Ntype[16] > 0)
             {
@@ -2624,7 +2624,7 @@ namespace MB
             }
             if (MB.Ntype[16] > 1)
             {
-                text += MB.Ntype[16]; ;
+                text += MB.Ntype[16];
             }
             if (MB.Ntype[14] > 0)
             {
@@ -2632,7 +2632,7 @@ namespace MB
             }
             if (MB.Ntype[14] > 1)
             {
-                text += MB.Ntype[14]; ;
+                text += MB.Ntype[14];
             }
             // Code 105 is written as "X".
             if (MB.Ntype[105] > 0)
@@ -2641,7 +2641,7 @@ namespace MB
             }
             if (MB.Ntype[105] > 1)
             {
-                text += MB.Ntype[105]; ;
+                text += MB.Ntype[105];
             }
             return text;
         }

@@ -673,7 +673,7 @@ namespace MB
                 {
                     if (MMC2[ix][jx] > 0)
                     {
-                        ms = 1.0/Math.Sqrt((double)(MMC2[ix][ix] * MMC2[jx][jx]));
+                        ms = 1.0/Math.Sqrt(MMC2[ix][ix] * MMC2[jx][jx]);
                         MCI += ms;
                     }
                 }
@@ -693,7 +693,7 @@ namespace MB
                     {
                         if (MB.MMG[jx][jx] == 9 || MB.MMG[ix][ix] == 9)
                         {
-                            ms = 1.0 / Math.Sqrt((double)(MMC2[ix][ix] * MMC2[jx][jx]));
+                            ms = 1.0 / Math.Sqrt(MMC2[ix][ix] * MMC2[jx][jx]);
                             MCIF += ms;
                         }
                     }
@@ -701,7 +701,7 @@ namespace MB
                     {
                         if (MB.MMG[jx][jx] == 17 || MB.MMG[ix][ix] == 17)
                         {
-                            ms = 1.0 / Math.Sqrt((double)(MMC2[ix][ix] * MMC2[jx][jx]));
+                            ms = 1.0 / Math.Sqrt(MMC2[ix][ix] * MMC2[jx][jx]);
                             MCICl += ms;
                         }
                     }
@@ -709,7 +709,7 @@ namespace MB
                     {
                         if (MB.MMG[jx][jx] == 35 || MB.MMG[ix][ix] == 35)
                         {
-                            ms = 1.0 / Math.Sqrt((double)(MMC2[ix][ix] * MMC2[jx][jx]));
+                            ms = 1.0 / Math.Sqrt(MMC2[ix][ix] * MMC2[jx][jx]);
                             MCIBr += ms;
                         }
                     }
@@ -717,7 +717,7 @@ namespace MB
                     {
                         if (MB.MMG[jx][jx] == 53 || MB.MMG[ix][ix] == 53)
                         {
-                            ms = 1.0 / Math.Sqrt((double)(MMC2[ix][ix] * MMC2[jx][jx]));
+                            ms = 1.0 / Math.Sqrt(MMC2[ix][ix] * MMC2[jx][jx]);
                             MCII += ms;
                         }
                     }
