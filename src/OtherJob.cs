@@ -320,20 +320,20 @@ namespace MB
         public void onePoly(int kkk)
         {
             int[] check = new int[MB.MaxAtomYMB];
-            int num1 = -1;
-            int num2 = -1;
-            // num1 is the first end marker and num2 the last. With a single end marker both point
-            // to the same fragment. The method expects at least one fragment marked -1, because
-            // check[num1] is read further down.
+            int firstEnd = -1;
+            int lastEnd = -1;
+            // firstEnd is the first end marker and lastEnd the last. With a single end marker both
+            // point to the same fragment. The method expects at least one fragment marked -1,
+            // because check[firstEnd] is read further down.
             for (int i = 0; i < kkk; i++)
             {
-                if (MB.MMF[i][i] == -1 && num1 == -1)
+                if (MB.MMF[i][i] == -1 && firstEnd == -1)
                 {
-                    num1 = i;
+                    firstEnd = i;
                 }
-                if (MB.MMF[i][i] == -1 && num1 != -1)
+                if (MB.MMF[i][i] == -1 && firstEnd != -1)
                 {
-                    num2 = i;
+                    lastEnd = i;
                 }
             }
             // Empty slots (diagonal 0) are set to -1, so they are never reached and never count as
@@ -387,7 +387,7 @@ namespace MB
                 }
             }
             // Both ends lie with fragment 0, so the part that was cut away is the side chain.
-            if (count2 == 1 && check[num1] == 1 && check[num2] == 1)
+            if (count2 == 1 && check[firstEnd] == 1 && check[lastEnd] == 1)
             {
                 for (int i = 0; i < kkk; i++)
                 {
@@ -400,7 +400,7 @@ namespace MB
             // Both ends lie in the part that was cut away, so the side holding fragment 0 is the
             // side chain. If the ends are split across the two parts, the cut bond is on the main
             // chain and nothing is marked.
-            if (count2 == 1 && check[num1] == 2 && check[num2] == 2)
+            if (count2 == 1 && check[firstEnd] == 2 && check[lastEnd] == 2)
             {
                 for (int i = 0; i < kkk; i++)
                 {
@@ -2404,7 +2404,7 @@ namespace MB
         {
             // Ntype must hold at least 110 entries, since it is cleared up to that index and
             // indexed up to 105.
-            string text = "";
+            string formula = "";
             for (int j = 0; j < 110; j++)
             {
                 MB.Ntype[j] = 0;
@@ -2492,158 +2492,158 @@ namespace MB
 
             if (MB.Ntype[6] > 0)
             {
-                text += "C";
+                formula += "C";
             }
             if (MB.Ntype[6] > 1)
             {
-                text += MB.Ntype[6];
+                formula += MB.Ntype[6];
             }
             if (MB.Ntype[1] > 0)
             {
-                text += "H";
+                formula += "H";
             }
             if (MB.Ntype[1] > 1)
             {
-                text += MB.Ntype[1];
+                formula += MB.Ntype[1];
             }
             if (MB.Ntype[13] > 0)
             {
-                text += "Al";
+                formula += "Al";
             }
             if (MB.Ntype[13] > 1)
             {
-                text += MB.Ntype[13];
+                formula += MB.Ntype[13];
             }
             if (MB.Ntype[5] > 0)
             {
-                text += "B";
+                formula += "B";
             }
             if (MB.Ntype[5] > 1)
             {
-                text += MB.Ntype[5];
+                formula += MB.Ntype[5];
             }
             if (MB.Ntype[35] > 0)
             {
-                text += "Br";
+                formula += "Br";
             }
             if (MB.Ntype[35] > 1)
             {
-                text += MB.Ntype[35];
+                formula += MB.Ntype[35];
             }
             if (MB.Ntype[20] > 0)
             {
-                text += "Ca";
+                formula += "Ca";
             }
             if (MB.Ntype[20] > 1)
             {
-                text += MB.Ntype[20];
+                formula += MB.Ntype[20];
             }
             if (MB.Ntype[17] > 0)
             {
-                text += "Cl";
+                formula += "Cl";
             }
             if (MB.Ntype[17] > 1)
             {
-                text += MB.Ntype[17];
+                formula += MB.Ntype[17];
             }
             if (MB.Ntype[9] > 0)
             {
-                text += "F";
+                formula += "F";
             }
             if (MB.Ntype[9] > 1)
             {
-                text += MB.Ntype[9];
+                formula += MB.Ntype[9];
             }
             if (MB.Ntype[53] > 0)
             {
-                text += "I";
+                formula += "I";
             }
             if (MB.Ntype[53] > 1)
             {
-                text += MB.Ntype[53];
+                formula += MB.Ntype[53];
             }
             if (MB.Ntype[19] > 0)
             {
-                text += "K";
+                formula += "K";
             }
             if (MB.Ntype[19] > 1)
             {
-                text += MB.Ntype[19];
+                formula += MB.Ntype[19];
             }
             if (MB.Ntype[3] > 0)
             {
-                text += "Li";
+                formula += "Li";
             }
             if (MB.Ntype[3] > 1)
             {
-                text += MB.Ntype[3];
+                formula += MB.Ntype[3];
             }
             if (MB.Ntype[12] > 0)
             {
-                text += "Mg";
+                formula += "Mg";
             }
             if (MB.Ntype[12] > 1)
             {
-                text += MB.Ntype[12];
+                formula += MB.Ntype[12];
             }
             if (MB.Ntype[7] > 0)
             {
-                text += "N";
+                formula += "N";
             }
             if (MB.Ntype[7] > 1)
             {
-                text += MB.Ntype[7];
+                formula += MB.Ntype[7];
             }
             if (MB.Ntype[11] > 0)
             {
-                text += "Na";
+                formula += "Na";
             }
             if (MB.Ntype[11] > 1)
             {
-                text += MB.Ntype[11];
+                formula += MB.Ntype[11];
             }
             if (MB.Ntype[8] > 0)
             {
-                text += "O";
+                formula += "O";
             }
             if (MB.Ntype[8] > 1)
             {
-                text += MB.Ntype[8];
+                formula += MB.Ntype[8];
             }
             if (MB.Ntype[15] > 0)
             {
-                text += "P";
+                formula += "P";
             }
             if (MB.Ntype[15] > 1)
             {
-                text += MB.Ntype[15];
+                formula += MB.Ntype[15];
             }
             if (MB.Ntype[16] > 0)
             {
-                text += "S";
+                formula += "S";
             }
             if (MB.Ntype[16] > 1)
             {
-                text += MB.Ntype[16];
+                formula += MB.Ntype[16];
             }
             if (MB.Ntype[14] > 0)
             {
-                text += "Si";
+                formula += "Si";
             }
             if (MB.Ntype[14] > 1)
             {
-                text += MB.Ntype[14];
+                formula += MB.Ntype[14];
             }
             // Code 105 is written as "X".
             if (MB.Ntype[105] > 0)
             {
-                text += "X";
+                formula += "X";
             }
             if (MB.Ntype[105] > 1)
             {
-                text += MB.Ntype[105];
+                formula += MB.Ntype[105];
             }
-            return text;
+            return formula;
         }
         /// <summary>
         /// Splits the fragment counts into main chain (TFNUMa, MaSd 0) and side chain (TFNUMb, MaSd

@@ -40,34 +40,34 @@ namespace MB
                         {
                             if (((q != o) && (q != p)) && (o != p))
                             {
-                                int ringLock;
+                                int partner;
 
 
                                 if ((MB.MMG[o][q] == 2 && MB.MMG[p][q] == 1) || (MB.MMG[o][q] == 1 && MB.MMG[p][q] == 2))
                                 {
-                                    // ringLock starts at 0 only as a default; since exactly one of
+                                    // partner starts at 0 only as a default; since exactly one of
                                     // o and p carries the double bond, one of the two ifs below
                                     // always overwrites it.
-                                    ringLock = 0;
+                                    partner = 0;
                                     if (MB.MMG[o][q] == 2)
-                                    { ringLock = o; }
+                                    { partner = o; }
                                     if (MB.MMG[p][q] == 2)
-                                    { ringLock = p; }
+                                    { partner = p; }
 
-                                    if (MB.MMG[ringLock][q] == 2)
+                                    if (MB.MMG[partner][q] == 2)
                                     {
                                         // The double-bonded partner must be carbon (6), a code of
                                         // 200 or more, or 116, and must itself still be
                                         // unassigned.
-                                        if (MB.MMG[ringLock][ringLock] == 6 || MB.MMG[ringLock][ringLock] >= 200 || MB.MMG[ringLock][ringLock] == 116)
+                                        if (MB.MMG[partner][partner] == 6 || MB.MMG[partner][partner] >= 200 || MB.MMG[partner][partner] == 116)
                                         {
-                                            if (MB.RCC[ringLock] != 0)
+                                            if (MB.RCC[partner] != 0)
                                             {
-                                                int carbonSingleBonds;
-                                                int carbonSingleBondsCount;
+                                                int bondSum;
+                                                int bondCount;
 
-                                                carbonSingleBonds = 0;
-                                                carbonSingleBondsCount = 0;
+                                                bondSum = 0;
+                                                bondCount = 0;
                                                 // Sums the bond orders on the partner atom and
                                                 // counts its neighbours. For example, bonds of 2 and
                                                 // 2 give sum 4 with count 2; bonds of 2, 1 and 1
@@ -75,14 +75,14 @@ namespace MB
                                                 // 3 with count 2.
                                                 for (int s = 0; s < MB.NN; s++)
                                                 {
-                                                    if (MB.MMG[ringLock][s] > 0 && ringLock != s)
+                                                    if (MB.MMG[partner][s] > 0 && partner != s)
                                                     {
-                                                        carbonSingleBonds = carbonSingleBonds + MB.MMG[ringLock][s];
-                                                        carbonSingleBondsCount++;
+                                                        bondSum = bondSum + MB.MMG[partner][s];
+                                                        bondCount++;
                                                     }
 
                                                 }
-                                                if (carbonSingleBonds == 4 && carbonSingleBondsCount == 2)
+                                                if (bondSum == 4 && bondCount == 2)
                                                 { //I have abandoned trying to tell the difference between COOH onwards around a ring where there is no main chain
                                                     // Anilino and Arom_NH are counted only when q is not
                                                     // a ring atom. Both atoms are cleared in either
@@ -97,21 +97,21 @@ namespace MB
 
                                                         MB.TFNUM[(int)Subgroups.Arom_NH]++;
                                                         MB.TFC[(int)Subgroups.Arom_NH]++;
-                                                        MB.MMF[ringLock][ringLock] = (int)Subgroups.Arom_NH;
-                                                        MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Arom_NH];
+                                                        MB.MMF[partner][partner] = (int)Subgroups.Arom_NH;
+                                                        MB.MMFN[partner] = MB.TFC[(int)Subgroups.Arom_NH];
                                                     }
                                                     MB.RCC[q] = 0;
-                                                    MB.RCC[ringLock] = 0;
+                                                    MB.RCC[partner] = 0;
                                                     return 1;
                                                 }
-                                                else if (carbonSingleBonds == 4 && carbonSingleBondsCount == 3)
+                                                else if (bondSum == 4 && bondCount == 3)
                                                 {//probably urea type serries of amides
                                                     if (MB.RC[q] > 0.0)
                                                     {
                                                         MB.TFNUM[(int)Subgroups.ArylImide]++;
                                                         MB.TFC[(int)Subgroups.ArylImide]++;
-                                                        MB.MMF[ringLock][ringLock] = (int)Subgroups.ArylImide;
-                                                        MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.ArylImide];
+                                                        MB.MMF[partner][partner] = (int)Subgroups.ArylImide;
+                                                        MB.MMFN[partner] = MB.TFC[(int)Subgroups.ArylImide];
 
                                                         // Adding 1000 to the nitrogen's subgroup marks it as
                                                         // the second atom of a two-atom group. The MMF bond
@@ -119,8 +119,8 @@ namespace MB
                                                         // share the same MMFN count.
                                                         MB.MMF[q][q] = (int)Subgroups.ArylImide + 1000;
                                                         MB.MMFN[q] = MB.TFC[(int)Subgroups.ArylImide];
-                                                        MB.MMF[q][ringLock] = 2;
-                                                        MB.MMF[ringLock][q] = 2;
+                                                        MB.MMF[q][partner] = 2;
+                                                        MB.MMF[partner][q] = 2;
 
                                                         // Adds 2 to Ring2P in total, one for each of the two
                                                         // ring atoms in the group.
@@ -132,31 +132,31 @@ namespace MB
                                                     {
                                                         MB.TFNUM[(int)Subgroups.Anylimide]++;
                                                         MB.TFC[(int)Subgroups.Anylimide]++;
-                                                        MB.MMF[ringLock][ringLock] = (int)Subgroups.Anylimide;
-                                                        MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Anylimide];
+                                                        MB.MMF[partner][partner] = (int)Subgroups.Anylimide;
+                                                        MB.MMFN[partner] = MB.TFC[(int)Subgroups.Anylimide];
 
                                                         MB.MMF[q][q] = (int)Subgroups.Anylimide + 1000;
                                                         MB.MMFN[q] = MB.TFC[(int)Subgroups.Anylimide];
-                                                        MB.MMF[q][ringLock] = 2;
-                                                        MB.MMF[ringLock][q] = 2;
+                                                        MB.MMF[q][partner] = 2;
+                                                        MB.MMF[partner][q] = 2;
                                                     }
                                                     MB.RCC[q] = 0;
-                                                    MB.RCC[ringLock] = 0;
+                                                    MB.RCC[partner] = 0;
                                                     return 1;
                                                 }
-                                                else if (carbonSingleBonds == 3 && carbonSingleBondsCount == 2)
+                                                else if (bondSum == 3 && bondCount == 2)
                                                 {
                                                     if (MB.RC[q] > 0.0)
                                                     {
                                                         MB.TFNUM[(int)Subgroups.Arom_Diamine_Ring]++;
                                                         MB.TFC[(int)Subgroups.Arom_Diamine_Ring]++;
-                                                        MB.MMF[ringLock][ringLock] = (int)Subgroups.Arom_Diamine_Ring;
-                                                        MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Arom_Diamine_Ring];
+                                                        MB.MMF[partner][partner] = (int)Subgroups.Arom_Diamine_Ring;
+                                                        MB.MMFN[partner] = MB.TFC[(int)Subgroups.Arom_Diamine_Ring];
 
                                                         MB.MMF[q][q] = (int)Subgroups.Arom_Diamine_Ring + 1000;
                                                         MB.MMFN[q] = MB.TFC[(int)Subgroups.Arom_Diamine_Ring];
-                                                        MB.MMF[ringLock][q] = 2;
-                                                        MB.MMF[q][ringLock] = 2;
+                                                        MB.MMF[partner][q] = 2;
+                                                        MB.MMF[q][partner] = 2;
 
                                                         MB.Ring2P = MB.Ring2P + 1;
                                                         MB.Ring2P = MB.Ring2P + 1;
@@ -165,16 +165,16 @@ namespace MB
                                                     {
                                                         MB.TFNUM[(int)Subgroups.Aromatic_diamine]++;
                                                         MB.TFC[(int)Subgroups.Aromatic_diamine]++;
-                                                        MB.MMF[ringLock][ringLock] = (int)Subgroups.Aromatic_diamine;
-                                                        MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Aromatic_diamine];
+                                                        MB.MMF[partner][partner] = (int)Subgroups.Aromatic_diamine;
+                                                        MB.MMFN[partner] = MB.TFC[(int)Subgroups.Aromatic_diamine];
 
                                                         MB.MMF[q][q] = (int)Subgroups.Aromatic_diamine + 1000;
                                                         MB.MMFN[q] = MB.TFC[(int)Subgroups.Aromatic_diamine];
-                                                        MB.MMF[ringLock][q] = 2;
-                                                        MB.MMF[q][ringLock] = 2;
+                                                        MB.MMF[partner][q] = 2;
+                                                        MB.MMF[q][partner] = 2;
                                                     }
                                                     MB.RCC[q] = 0;
-                                                    MB.RCC[ringLock] = 0;
+                                                    MB.RCC[partner] = 0;
                                                     return 1;
                                                 }
                                             }
@@ -186,36 +186,36 @@ namespace MB
                             }
                              if ((q != o) && (q != p) && (o != p))
                             {
-                                int ringLock;
+                                int partner;
 
 
                                 if ((MB.MMG[o][q] == 2 && MB.MMG[p][q] == 1) || (MB.MMG[o][q] == 1 && MB.MMG[p][q] == 2))
                                 {
-                                    ringLock = 0;
+                                    partner = 0;
                                     if (MB.MMG[o][q] == 2)
-                                    { ringLock = o; }
+                                    { partner = o; }
                                     if (MB.MMG[p][q] == 2)
-                                    { ringLock = p; }
+                                    { partner = p; }
 
                                     // Same double/single pattern as above, but here the
                                     // double-bonded partner is another nitrogen (code 7 or 117).
                                     // Both ring and non-ring cases give Aromatic_amine_ring; only
                                     // Ring2P differs.
-                                    if (MB.MMG[ringLock][ringLock] == 7 || MB.MMG[ringLock][ringLock] == 117)
+                                    if (MB.MMG[partner][partner] == 7 || MB.MMG[partner][partner] == 117)
                                     {
-                                        if (MB.RCC[ringLock] != 0)
+                                        if (MB.RCC[partner] != 0)
                                         {
                                             if (MB.RC[q] > 0.0)
                                             {
                                                 MB.TFNUM[(int)Subgroups.Aromatic_amine_ring]++;
                                                 MB.TFC[(int)Subgroups.Aromatic_amine_ring]++;
-                                                MB.MMF[ringLock][ringLock] = (int)Subgroups.Aromatic_amine_ring;
-                                                MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
+                                                MB.MMF[partner][partner] = (int)Subgroups.Aromatic_amine_ring;
+                                                MB.MMFN[partner] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
 
                                                 MB.MMF[q][q] = (int)Subgroups.Aromatic_amine_ring;
                                                 MB.MMFN[q] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
-                                                MB.MMF[ringLock][q] = 2;
-                                                MB.MMF[q][ringLock] = 2;
+                                                MB.MMF[partner][q] = 2;
+                                                MB.MMF[q][partner] = 2;
 
                                                 MB.Ring2P = MB.Ring2P + 1;
                                                 MB.Ring2P = MB.Ring2P + 1;
@@ -225,16 +225,16 @@ namespace MB
                                             {
                                                 MB.TFNUM[(int)Subgroups.Aromatic_amine_ring]++;
                                                 MB.TFC[(int)Subgroups.Aromatic_amine_ring]++;
-                                                MB.MMF[ringLock][ringLock] = (int)Subgroups.Aromatic_amine_ring;
-                                                MB.MMFN[ringLock] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
+                                                MB.MMF[partner][partner] = (int)Subgroups.Aromatic_amine_ring;
+                                                MB.MMFN[partner] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
 
                                                 MB.MMF[q][q] = (int)Subgroups.Aromatic_amine_ring;
                                                 MB.MMFN[q] = MB.TFC[(int)Subgroups.Aromatic_amine_ring];
-                                                MB.MMF[ringLock][q] = 2;
-                                                MB.MMF[q][ringLock] = 2;
+                                                MB.MMF[partner][q] = 2;
+                                                MB.MMF[q][partner] = 2;
                                             }
                                             MB.RCC[q] = 0;
-                                            MB.RCC[ringLock] = 0;
+                                            MB.RCC[partner] = 0;
                                             return 1;
                                         }
 
