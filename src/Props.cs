@@ -39,7 +39,7 @@ namespace MB
         /// </summary>
         public string MyProperties(double Trefc)
         {
-            int xxx = 0;
+            int isPoly = 0;
             int i, j, k, l, m;
             result = "Failed";
             YMBFinished = 0;
@@ -48,7 +48,7 @@ namespace MB
             {
                 // Diagonal code 105 marks a polymer repeat unit. It selects the polymer branch
                 // below, provided group analysis succeeds.
-                if (MB.MM[i][i] == 105) xxx = 1;
+                if (MB.MM[i][i] == 105) isPoly = 1;
             }
 
             if (MB.natomsNN < 1) return result;
@@ -102,7 +102,7 @@ namespace MB
             // l stays 0 when the analysis is skipped. Both branches run only for 0 <= l < 10.
             if (YMBFinished == 0) l = PO2.start_ana(MB.natomsNN);
 
-            if (xxx == 1 && l >= 0 && l < 10)
+            if (isPoly == 1 && l >= 0 && l < 10)
             {
                 MB.isPEG = PO.checkPEG();
                 PO.ConvM_S();
@@ -203,8 +203,7 @@ namespace MB
             {
                 YMBFinished = 1;
                 j = PO.HA_count();
-                double MW = PO.MW_calc();
-                double YMW = MW;
+                double YMW = PO.MW_calc();
                 int d = PO.H_count();
 
                 string A1 = PO.get_formula3(MB.natomsNN, d, MB.MMG);
@@ -224,7 +223,7 @@ namespace MB
                 if (MB.Ntype[6] < 5 && MB.Ntype[35] == 0 && MB.Ntype[17] == 0 && MB.Ntype[9] == 0 && MB.Ntype[53] == 0
                         && MB.Ntype[7] == 0 && MB.Ntype[8] == 2 && MB.Ntype[15] == 0 && MB.Ntype[16] == 0 && MB.Ntype[14] == 0 && MB.Ntype[5] == 0
                         && MB.TFNUM[35] == 1 && MB.TFNUM[6] != 2)
-                    HyperBranch = 1000.0 / MW;
+                    HyperBranch = 1000.0 / YMW;
 
 
 
@@ -425,7 +424,7 @@ namespace MB
                 // These MB.S* and MB.Wil* values are the inputs that Tdep.CalcTdep reads. They
                 // must be stored before it is called.
                 MB.WilTrouton = Trou;
-                MB.SMW = MW;
+                MB.SMW = YMW;
                 MB.SOvarity = SemiB;
                 MB.STc = Tc;
                 MB.SdD = dD;
